@@ -61,6 +61,7 @@ public class UnityAds : MonoBehaviour {
             DataController.Inst.soul = DataController.Inst.soul + DataController.Inst.getSoulCount;
             RegenSign.inst.gameObject.SetActive(false);
         }
+        DataController.Inst.challengeAD++;
         for(int i = 0; i < buffs.Length; i++) {
         buffs[i].IDMatching();
         }

@@ -1,0 +1,4 @@
+public enum eSoundEffect
+{
+    Chest, OpenChest, BossCome01, BossCome02, LevelUp
+}
