@@ -25,13 +25,12 @@ public class DataController : MonoBehaviour
             if (inst == null)
             {
                 inst = FindObjectOfType<DataController>();
-                DontDestroyOnLoad(inst);
                 if (inst == null)
                 {
                     GameObject obj = new GameObject("DataController");
                     inst = obj.AddComponent<DataController>();
-                    DontDestroyOnLoad(inst);
                 }
+                DontDestroyOnLoad(inst);
             }
             return inst; 
         }

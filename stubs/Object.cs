@@ -56,6 +56,10 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
+            if (target == null)
+            {
+                throw new System.ArgumentNullException("target");
+            }
             Component component = target as Component;
             GameObject go = component != null ? component.gameObject : target as GameObject;
             if (go != null)

@@ -152,6 +152,13 @@ public class GameTests : IDisposable
         Assert.Equal(99, Find<MinerButton>("Miner1").currentCost);
         Assert.Equal(3, Object.FindObjectOfType<ArtifactBuyButton>().buyCount);
         Assert.Contains("Cost 99", Find<Text>("MinerText1").text);
+
+        // With no controller in the scene, one is made and kept across loads.
+        NewRun();
+        DataController made = Data;
+        Engine.Load(0);
+        Engine.Step(Engine.frame);
+        Assert.Same(made, Data);
     }
 
     [Fact]
