@@ -47,8 +47,7 @@ public class ChestContent : MonoBehaviour
         gameObject.SetActive(false);
     }
     private void OnEnable() {
-        int i = Random.Range(0,6);
-        ID = i;
+        ID = Random.Range(0,6);
         UnityAds.inst.id = ID;
         SetChest(ID);
     }
