@@ -681,22 +681,14 @@ public class DataController : MonoBehaviour
     {
         player.level = ES2.Load<int>("Player_level");
         player.monsterName = ES2.Load<string>("Player_monsterName");
-        string strValue1 = ES2.Load<string>("Player_currentCost");
-        player.currentCost = double.Parse(strValue1);
-        string strValue2 = ES2.Load<string>("Player_at");
-        player.at = double.Parse(strValue2);
-        string strValue3 = ES2.Load<string>("Player_def");
-        player.def = double.Parse(strValue3);
-        string strValue4 = ES2.Load<string>("Player_maxHP");
-        player.maxHP = double.Parse(strValue4);
-        string strValue5 = ES2.Load<string>("Player_currentHP");
-        player.currentHP = double.Parse(strValue5);
-        string strValue6 = ES2.Load<string>("Player_finalAt");
-        player.finalAt = double.Parse(strValue6);
-        string strValue7 = ES2.Load<string>("Player_finalDef");
-        player.finalDef = double.Parse(strValue7);
-        string strValue8 = ES2.Load<string>("Player_finalMaxHP");
-        player.finalMaxHp = double.Parse(strValue8);
+        player.currentCost = double.Parse(ES2.Load<string>("Player_currentCost"));
+        player.at = double.Parse(ES2.Load<string>("Player_at"));
+        player.def = double.Parse(ES2.Load<string>("Player_def"));
+        player.maxHP = double.Parse(ES2.Load<string>("Player_maxHP"));
+        player.currentHP = double.Parse(ES2.Load<string>("Player_currentHP"));
+        player.finalAt = double.Parse(ES2.Load<string>("Player_finalAt"));
+        player.finalDef = double.Parse(ES2.Load<string>("Player_finalDef"));
+        player.finalMaxHp = double.Parse(ES2.Load<string>("Player_finalMaxHP"));
     }
 
     public void SavePlayer(PlayerController player)
@@ -721,10 +713,8 @@ public class DataController : MonoBehaviour
 
         //값 불러오기
         upgradeButton.level = ES2.Load<int>(passWord + "_level");
-        string strValue1 = ES2.Load<string>(passWord + "_goldByUpgrade");
-        upgradeButton.goldByUpgrade = double.Parse(strValue1);
-        string strValue2 = ES2.Load<string>(passWord + "_cost");
-        upgradeButton.currentCost = double.Parse(strValue2);
+        upgradeButton.goldByUpgrade = double.Parse(ES2.Load<string>(passWord + "_goldByUpgrade"));
+        upgradeButton.currentCost = double.Parse(ES2.Load<string>(passWord + "_cost"));
         upgradeButton.isPurchased = ES2.Load<bool>(passWord + "_isPurchased");
     }
 
@@ -748,10 +738,8 @@ public class DataController : MonoBehaviour
 
         //값 불러오기
         minerButton.level = ES2.Load<int>(passWord + "_level");
-        string strValue1 = ES2.Load<string>(passWord + "_goldPerSecond");
-        minerButton.goldPerSecond = double.Parse(strValue1);
-        string strValue2 = ES2.Load<string>(passWord + "_currentCost");
-        minerButton.currentCost = double.Parse(strValue2);
+        minerButton.goldPerSecond = double.Parse(ES2.Load<string>(passWord + "_goldPerSecond"));
+        minerButton.currentCost = double.Parse(ES2.Load<string>(passWord + "_currentCost"));
         minerButton.isPurchased = ES2.Load<bool>(passWord + "_isPurchased");
     }
 
@@ -775,10 +763,8 @@ public class DataController : MonoBehaviour
 
         //값 불러오기
         friendButton.level = ES2.Load<int>(passWord + "_level");
-        string strValue1 = ES2.Load<string>(passWord + "_attackPerSecond");
-        friendButton.attackPerSecond = double.Parse(strValue1);
-        string strValue2 = ES2.Load<string>(passWord + "_currentCost");
-        friendButton.currentCost = double.Parse(strValue2);
+        friendButton.attackPerSecond = double.Parse(ES2.Load<string>(passWord + "_attackPerSecond"));
+        friendButton.currentCost = double.Parse(ES2.Load<string>(passWord + "_currentCost"));
         friendButton.isPurchased = ES2.Load<bool>(passWord + "_isPurchased");
     }
 
@@ -825,8 +811,7 @@ public class DataController : MonoBehaviour
 
         //값 불러오기
         artifactButton.level = ES2.Load<int>(passWord + "_level");
-        string strValue1 = ES2.Load<string>(passWord + "_currentCost");
-        artifactButton.currentCost = double.Parse(strValue1);
+        artifactButton.currentCost = double.Parse(ES2.Load<string>(passWord + "_currentCost"));
         artifactButton.ability = ES2.Load<float>(passWord + "_ability");
         artifactButton.isPurchased = ES2.Load<bool>(passWord + "_isPurchased");
     }
